@@ -162,13 +162,14 @@ public class BikeMove : MonoBehaviour
 		BikeMoveLeftRight = 10;
 		CarmoveMentF = true;
 		// Each coroutine waits 60 seconds before touching its car, so traffic lane changes only
-		// begin a minute into the run. Car7Movement and CarMovement are not started here.
+		// begin a minute into the run. CarMovement is not started here.
 		StartCoroutine(Car1Movement());
 		StartCoroutine(Car2Movement());
 		StartCoroutine(Car3Movement());
 		StartCoroutine(Car4Movement());
 		StartCoroutine(Car5Movement());
 		StartCoroutine(Car6Movement());
+		StartCoroutine(Car7Movement());
 		StartCoroutine(Car8Movement());
 		StartCoroutine(Car9Movement());
 		StartCoroutine(Car10Movement());
@@ -2353,8 +2354,8 @@ public class BikeMove : MonoBehaviour
 
 	/// <summary>
 	/// WaitForRestartPanel waits three seconds so the crash can play out, then requests the
-	/// interstitial ad and hides the in-game HUD. It finally fills in the game-over score texts
-	/// from the Score and highscore values settled in OnTriggerEnter.
+	/// interstitial ad, hides the in-game HUD and shows the game-over panel. It finally fills in
+	/// the game-over score texts from the Score and highscore values settled in OnTriggerEnter.
 	/// </summary>
 	public IEnumerator WaitForRestartPanel()
 	{  
@@ -2371,6 +2372,7 @@ public class BikeMove : MonoBehaviour
 		RM.Round.gameObject.SetActive(false);
 		RM.PauseBtn.gameObject.SetActive(false);
 		RM.LeftUi.gameObject.SetActive(false);
+		GameOverPanel.gameObject.SetActive(true);
 
 		YourScorenum.text = Score.ToString();
 		HighScoreNUm.text = highscore.ToString();

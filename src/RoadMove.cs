@@ -133,7 +133,7 @@ public class RoadMove : MonoBehaviour
         // Height divided by width. For example, 2048×1536 gives 1.33, which selects the iPad
         // canvas, while 1920×1080 gives 1.78, which selects the iPhone canvas.
         Screen_a = (float)Screen.height / (float)Screen.width;
-        print("WIdth .." + a);
+        print("WIdth .." + Screen_a);
         Instant = this;
 
 
@@ -312,6 +312,16 @@ public class RoadMove : MonoBehaviour
         // FindGameObjectsWithTag returns only active objects.
         AllStreetLight = GameObject.FindGameObjectsWithTag("StreetLight");
         StartCoroutine(SpeedHandle());
+        StartCoroutine(Car1Controlle());
+        StartCoroutine(Car2Controlle());
+        StartCoroutine(Car3Controlle());
+        StartCoroutine(Car4Controlle());
+        StartCoroutine(Car5Controlle());
+        StartCoroutine(Car6Controlle());
+        StartCoroutine(Car7Controlle());
+        StartCoroutine(Car8Controlle());
+        StartCoroutine(Car9Controlle());
+        StartCoroutine(Car10Controlle());
 
 
     }
@@ -1144,6 +1154,10 @@ public class RoadMove : MonoBehaviour
 
     public static void ShowLeaderboard()
     {
+        if (Social.localUser.authenticated)
+        {
+            ((PlayGamesPlatform)Social.Active).ShowLeaderboardUI("YOUR_LEADERBOARD_ID");
+        }
     }
 
     public static void AuthenticateToGameCenter()
