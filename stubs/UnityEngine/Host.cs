@@ -37,7 +37,7 @@ namespace UnityEngine
             public int frame;
         }
 
-        /// <summary>A fresh start of the app: no scene, default time, input and prefs, no sign-in.</summary>
+        /// <summary>A fresh start of the app: no scene, default time and input, no sign-in; PlayerPrefs are kept.</summary>
         public static void Boot(int width, int height)
         {
             Unload();
@@ -52,7 +52,6 @@ namespace UnityEngine
             Input.keyDown = null;
             Screen.width = width;
             Screen.height = height;
-            PlayerPrefs.DeleteAll();
             Social.Active = null;
             GooglePlayGames.PlayGamesPlatform.SignOutAll();
         }
@@ -86,8 +85,9 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.frameCount++;
-            float dt = FrameTime * Time.timeScale;
-            now += dt;
+            double step = 0.02 * Time.timeScale;
+            now += step;
+            float dt = (float)step;
             Time.time = (float)now;
             Time.deltaTime = dt;
             foreach (MonoBehaviour b in behaviours.ToList())
