@@ -114,7 +114,8 @@ namespace Example
             BikeMove bike = Find<BikeMove>();
             if (bike == null)
                 return;
-            Console.WriteLine($"bike {bike.transform.position} score {bike.Score} RoadSpeed {bike.RM.RoadSpeed} CarSpeed {bike.RM.CarSpeed}");
+            string body = bike.RM.allBikeBody.First(b => b.activeSelf).name;
+            Console.WriteLine($"bike {body} {bike.transform.position} score {bike.Score} RoadSpeed {bike.RM.RoadSpeed} CarSpeed {bike.RM.CarSpeed}");
             for (int i = 0; i < 10; i++)
             {
                 GameObject car = Host.Objects.First(o => o.GetComponent<IgnoreCarCollision>() != null && o.name[3] == '0' + i);

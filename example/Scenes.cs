@@ -127,8 +127,6 @@ namespace Example
             rm.ShowRoom = Obj("ShowRoom", null, false);
             rm.Sky = Obj("Sky");
             rm.City_obj = Obj("City_obj");
-            rm.HomePanel = Obj("HomePanel", null, false);
-            rm.SelectMotoPanel = Obj("SelectMotoPanel", null, false);
             rm.DirectionLight = Obj("DirectionLight").AddComponent<Light>();
             rm.Camera2 = Obj("Camera2", null, false).AddComponent<Camera>();
 
@@ -158,9 +156,12 @@ namespace Example
 
             rm.IphoneCanvas = RideCanvas("IphoneCanvas");
             rm.IpadCanvas = RideCanvas("IpadCanvas");
-            // SpeedText is an inspector reference: the speedometer's label on the canvas this screen uses.
-            Canvas hud = (float)Screen.height / Screen.width <= 1.4f ? rm.IpadCanvas : rm.IphoneCanvas;
-            rm.SpeedText = hud.transform.GetChild(2).GetChild(1).GetComponent<Text>();
+            // Inspector references into the canvas that this screen uses: the speedometer's label and
+            // the showroom's panels.
+            Transform hud = ((float)Screen.height / Screen.width <= 1.4f ? rm.IpadCanvas : rm.IphoneCanvas).transform;
+            rm.SpeedText = hud.GetChild(2).GetChild(1).GetComponent<Text>();
+            rm.SelectMotoPanel = hud.GetChild(16).gameObject;
+            rm.HomePanel = hud.GetChild(17).gameObject;
         }
 
         /// <summary>The rider's bones that BikeMove poses and hands to physics on a crash.</summary>
@@ -278,7 +279,7 @@ namespace Example
             return r;
         }
 
-        /// <summary>Children 0-15 as RoadMove.Awake reads them, the same on both canvases.</summary>
+        /// <summary>Children 0-15 as RoadMove.Awake reads them, the same on both canvases, then the showroom's panels.</summary>
         static Canvas RideCanvas(string name)
         {
             GameObject canvas = Obj(name);
@@ -311,6 +312,8 @@ namespace Example
             bonus.AddComponent<Text>();
             bonus.AddComponent<Animator>();
             Child(canvas, 15, "QuitTExt", false);
+            Child(canvas, 16, "SelectMotoPanel", false);
+            Child(canvas, 17, "HomePanel", false);
             return canvas.AddComponent<Canvas>();
         }
     }
