@@ -249,7 +249,7 @@ public class RideTests
         RoadMove rm = Play.Riding();
         BikeMove bm = rm.BM;
         var o = (GameObject)typeof(RoadMove).GetField("car" + car).GetValue(rm);
-        void Near()
+        void ComeNear()
         {
             typeof(IgnoreCarCollision).GetField("CarOverLap" + car).SetValue(o.GetComponent<IgnoreCarCollision>(), true);
             typeof(BikeMove).GetField("CheckForMoveCar" + car).SetValue(bm, 1);
@@ -258,10 +258,10 @@ public class RideTests
             Play.Run("frames 1");
         }
         Renderer left = bm.Left_side_light[car - 1], right = bm.Right_side_light[car - 1];
-        Near();
+        ComeNear();
         Assert.Equal(7.5f, o.transform.position.x);
         Play.Run("seconds 56.1");
-        Near();
+        ComeNear();
         Assert.Equal(7.4f, o.transform.position.x, 4);
         Assert.Same(bm.lighting, left.material);
         Assert.True(((Behaviour)left.GetComponent("Halo")).enabled);

@@ -30,7 +30,6 @@ namespace UnityEngine
 
         class Routine
         {
-            public MonoBehaviour owner;
             public IEnumerator body;
             public object wait;
             public double until;
@@ -85,7 +84,7 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.frameCount++;
-            double step = 0.02 * Time.timeScale;
+            double step = 0.02 * Time.timeScale; // FrameTime, summed in double so timers stay exact
             now += step;
             float dt = (float)step;
             Time.time = (float)now;
@@ -142,9 +141,9 @@ namespace UnityEngine
             }
         }
 
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator body)
+        internal static Coroutine StartCoroutine(IEnumerator body)
         {
-            var r = new Routine { owner = owner, body = body };
+            var r = new Routine { body = body };
             routines.Add(r);
             Step(r);
             return new Coroutine();

@@ -140,7 +140,7 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool awoken, started;
-        public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
+        public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(routine);
         public static void print(object message) => Debug.Log(message);
     }
 
