@@ -145,21 +145,7 @@ public class MenuTests
     public void M6_MenuSettings()
     {
         Home home = Play.Menu();
-        Play.Run("tap Home.Setting");
-        Assert.True(home.SettingPanel.activeSelf);
-        Play.Run("tap Home.SoundOnOffHandle");
-        Assert.Equal(1, PlayerPrefs.GetInt("Sound"));
-        Assert.Equal("OnOffbtn[1]", home.SoundBtn.GetComponent<Image>().sprite.name);
-        Play.Run("tap Home.MusicOnOffHandle");
-        Assert.Equal(1, PlayerPrefs.GetInt("Music"));
-        Assert.False(home.audioSource.isPlaying);
-        Play.Run("tap Home.MusicOnOffHandle", "tap Home.SoundOnOffHandle");
-        Assert.True(home.audioSource.isPlaying);
-        Assert.Equal(0, PlayerPrefs.GetInt("Music"));
-        Assert.Equal(0, PlayerPrefs.GetInt("Sound"));
-        Assert.Equal("OnOffbtn[0]", home.MusicBtn.GetComponent<Image>().sprite.name);
-        Play.Run("tap Home.CloseSettingPanel");
-        Assert.False(home.SettingPanel.activeSelf);
+        Play.Settings("Home", home.SettingPanel, home.SoundBtn, home.MusicBtn, home.audioSource);
     }
 
     [Fact]

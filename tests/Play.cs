@@ -8,6 +8,7 @@ using Example;
 using GooglePlayGames;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -89,6 +90,29 @@ static class Play
     {
         PlayGamesPlatform.Instance.localUser.Authenticate(_ => { });
         PlayGamesPlatform.Instance.ReportScore(score, board, _ => { });
+    }
+
+    /// <summary>
+    /// The settings panel of a scene's script: opens, toggles sound and music off and on (stored,
+    /// sprite swapped, music stopped and started) and closes.
+    /// </summary>
+    public static void Settings(string script, GameObject panel, Button sound, Button music, AudioSource audio)
+    {
+        Run($"tap {script}.Setting");
+        Assert.True(panel.activeSelf);
+        Run($"tap {script}.SoundOnOffHandle");
+        Assert.Equal(1, PlayerPrefs.GetInt("Sound"));
+        Assert.Equal("OnOffbtn[1]", sound.GetComponent<Image>().sprite.name);
+        Run($"tap {script}.MusicOnOffHandle");
+        Assert.Equal(1, PlayerPrefs.GetInt("Music"));
+        Assert.False(audio.isPlaying);
+        Run($"tap {script}.MusicOnOffHandle", $"tap {script}.SoundOnOffHandle");
+        Assert.True(audio.isPlaying);
+        Assert.Equal(0, PlayerPrefs.GetInt("Music"));
+        Assert.Equal(0, PlayerPrefs.GetInt("Sound"));
+        Assert.Equal("OnOffbtn[0]", music.GetComponent<Image>().sprite.name);
+        Run($"tap {script}.CloseSettingPanel");
+        Assert.False(panel.activeSelf);
     }
 
     public static float Angle(float degrees) => (degrees + 540) % 360 - 180;

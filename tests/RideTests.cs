@@ -373,19 +373,7 @@ public class RideTests
     public void G14_RideSettings()
     {
         RoadMove rm = Play.Riding();
-        Play.Run("tap RoadMove.Setting");
-        Assert.True(rm.SettingPanel.activeSelf);
-        Play.Run("tap RoadMove.SoundOnOffHandle");
-        Assert.Equal(1, PlayerPrefs.GetInt("Sound"));
-        Assert.Equal("OnOffbtn[1]", rm.SoundBtn.GetComponent<Image>().sprite.name);
-        Play.Run("tap RoadMove.MusicOnOffHandle");
-        Assert.Equal(1, PlayerPrefs.GetInt("Music"));
-        Assert.False(rm.audioSource.isPlaying);
-        Play.Run("tap RoadMove.MusicOnOffHandle");
-        Assert.True(rm.audioSource.isPlaying);
-        Assert.Equal("OnOffbtn[0]", rm.MusicBtn.GetComponent<Image>().sprite.name);
-        Play.Run("tap RoadMove.CloseSettingPanel");
-        Assert.False(rm.SettingPanel.activeSelf);
+        Play.Settings("RoadMove", rm.SettingPanel, rm.SoundBtn, rm.MusicBtn, rm.audioSource);
     }
 
     [Fact]
