@@ -50,7 +50,7 @@ namespace Example
                     Input.PressKey(KeyCode.Escape);
                     Frames(1);
                     break;
-                case "tap": Tap(arg); break;
+                case "tap": Tap(arg, p.Skip(2).ToArray()); break;
                 case "hit": Host.Send(Find<BikeMove>().gameObject, "OnTriggerEnter", new GameObject(arg).AddComponent<BoxCollider>()); break;
                 case "focus":
                     foreach (GameObject o in Host.Objects.ToList())
@@ -78,17 +78,18 @@ namespace Example
         public static T Find<T>() where T : Component =>
             Host.Objects.Select(o => o.GetComponent<T>()).Where(c => c != null).OrderBy(c => !c.gameObject.activeInHierarchy).FirstOrDefault();
 
-        /// <summary>A UI button: the public handler on the scene's object of that class.</summary>
-        static void Tap(string handler)
+        /// <summary>A UI button: the public handler on the scene's object of that class, with the button's argument if it takes one.</summary>
+        static void Tap(string handler, string[] args)
         {
             string[] parts = handler.Split('.');
             MonoBehaviour target = Host.Objects.SelectMany(o => o.GetComponents<MonoBehaviour>())
                 .Where(b => b.GetType().Name == parts[0]).OrderBy(b => !b.gameObject.activeInHierarchy).FirstOrDefault();
-            MethodInfo method = parts.Length == 2 ? target?.GetType().GetMethod(parts[1], BindingFlags.Public | BindingFlags.Instance, Type.EmptyTypes) : null;
+            MethodInfo method = parts.Length == 2 ? target?.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
+                .FirstOrDefault(m => m.Name == parts[1] && m.GetParameters().Length == args.Length) : null;
             if (method == null)
                 Console.WriteLine("no button " + handler + " in this scene");
             else
-                method.Invoke(target, null);
+                method.Invoke(target, method.GetParameters().Select((q, i) => Convert.ChangeType(args[i], q.ParameterType, CultureInfo.InvariantCulture)).ToArray());
         }
 
         /// <summary>Prints the screen: the active canvas, what OnGUI drew, the sounds, the bike and the cars.</summary>
@@ -107,7 +108,7 @@ namespace Example
                 if (s.isPlaying)
                     Console.WriteLine($"sound {s.clip?.name ?? s.name}{(s.loop ? " (loop)" : "")}");
                 heard.TryGetValue(s, out int seen);
-                foreach (AudioClip clip in s.oneShots.Skip(seen < s.oneShots.Count ? seen : 0))
+                foreach (AudioClip clip in s.oneShots.Skip(seen <= s.oneShots.Count ? seen : 0))
                     Console.WriteLine("sound " + clip.name + " (once)");
                 heard[s] = s.oneShots.Count;
             }

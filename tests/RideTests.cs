@@ -466,4 +466,18 @@ public class RideTests
         Social.localUser.Authenticate(_ => { });
         Assert.Equal(0, Play.Best("YOUR_LEADERBOARD_ID"));
     }
+
+    [Fact]
+    public void G19_CameraButton()
+    {
+        RoadMove rm = Play.Riding();
+        float speed = rm.RoadSpeed;
+        int score = rm.BM.Score;
+        Play.Run("tap RoadMove.cam true", "press", "frames 5");
+        Assert.Equal(speed, rm.RoadSpeed);
+        Assert.Equal(score, rm.BM.Score);
+        Play.Run("tap RoadMove.cam false", "frames 1");
+        Assert.True(rm.RoadSpeed > speed);
+        Assert.True(rm.BM.Score > score);
+    }
 }
