@@ -254,8 +254,8 @@ public class Home : MonoBehaviour
         {
             AuthenticateToGameCenter();
         }
-        // The callback runs when the leaderboard answers. It only updates highscore_from_leader,
-        // and the comparison below reads whatever value the field holds when it runs.
+        // The callback runs when the leaderboard answers, so the comparison inside it reads the
+        // score just loaded.
         lb.LoadScores(rs =>
         {
             if (rs) {
@@ -265,7 +265,6 @@ public class Home : MonoBehaviour
             else {
                 Debug.Log("Error retrieving leaderboard");
             }
-        });
 
             // If the leaderboard score is equal or higher, it becomes the local best. If the local
             // best is higher, it is pushed to the leaderboard. With <=, an equal score is not
@@ -279,6 +278,7 @@ public class Home : MonoBehaviour
             {
                 ReportScore(HigherScoreNum, "LEADERBOARD_ID");
             }
+        });
     }
 
 
@@ -319,7 +319,7 @@ public class Home : MonoBehaviour
 
         if (async != null)
         {
-            GUI.DrawTexture(new Rect(Screen.width, Screen.height - 75, Screen.width, 50), emptyProgressBar);
+            GUI.DrawTexture(new Rect(0, Screen.height - 75, Screen.width, 50), emptyProgressBar);
             // The filled width scales with load progress (0 to 1). For example, 0.45 on a 1920 px
             // wide screen gives 864 px.
             GUI.DrawTexture(new Rect(0, Screen.height - 100, Screen.width * async.progress, 30), fullProgressBar);

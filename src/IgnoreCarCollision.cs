@@ -267,18 +267,16 @@ public class IgnoreCarCollision : MonoBehaviour
                                 }
 
                             }
-                        }
-                        // Unlike the other cases, car '8' sets its velocity even when it is beyond
-                        // 100 units, because the velocity block sits outside the distance check.
-                        if (CarOverLap9)
-                        {
-                            GetComponent<Rigidbody>().velocity = new Vector3(0, 0, RM.RoadSpeed * RM.Car9Speed * Time.deltaTime);
-                        }
-                        else
-                        {
-                            GetComponent<Rigidbody>().velocity = new Vector3(0, 0, RM.RoadSpeed1 * Time.deltaTime * 10);
-                        }
+                            if (CarOverLap9)
+                            {
+                                GetComponent<Rigidbody>().velocity = new Vector3(0, 0, RM.RoadSpeed * RM.Car9Speed * Time.deltaTime);
+                            }
+                            else
+                            {
+                                GetComponent<Rigidbody>().velocity = new Vector3(0, 0, RM.RoadSpeed1 * Time.deltaTime * 10);
+                            }
 
+                        }
                         break;
                     default:
                         if (distance <= 100)

@@ -1308,6 +1308,7 @@ public class RoadMove : MonoBehaviour
             }
             PlayerPrefs.SetInt("index", currentMoreAppIndex);
         }
+        www.Dispose();
     }
 
     private IEnumerator link_open(string link)

@@ -32,6 +32,7 @@ public class MenuTests
         Assert.Same(home.MainMenuSound, home.audioSource.clip);
         Assert.Equal("500", home.HigherScoreTextNum.text);
         Assert.True(Social.localUser.authenticated);
+        Play.Run("frames 1");
         Assert.Equal(500, Play.Best("LEADERBOARD_ID"));
         Assert.Equal(0, QualitySettings.vSyncCount);
     }
@@ -52,7 +53,7 @@ public class MenuTests
     {
         Play.Start(1080, 1920, "HighScore " + local);
         Play.OnBoard("LEADERBOARD_ID", board);
-        Play.Run("frames 1");
+        Play.Run("frames 2");
         Assert.Equal(best, PlayerPrefs.GetInt("HighScore"));
         Assert.Equal(best, Play.Best("LEADERBOARD_ID"));
     }
@@ -163,7 +164,7 @@ public class MenuTests
     public void M8_Leaderboard()
     {
         Play.Menu("HighScore 900");
-        Assert.Contains("leaderboard LEADERBOARD_ID: best 900", Play.Out("tap Home.LeaderBoard"));
+        Assert.Contains("leaderboard LEADERBOARD_ID: best 900", Play.Out("frames 1", "tap Home.LeaderBoard"));
         Home home = Play.Menu("GameCenter_Login 1");
         Assert.Equal("", Play.Out("tap Home.LeaderBoard"));
         Assert.True(home.GameCenter_error_panel.activeSelf);

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using Example;
 using GooglePlayGames;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 using UnityEngine.UI;
 using Xunit;
 
@@ -79,10 +78,12 @@ static class Play
 
     public static long Best(string board)
     {
-        ILeaderboard lb = PlayGamesPlatform.Instance.CreateLeaderboard();
-        lb.id = board;
-        lb.LoadScores(_ => { });
-        return lb.localUserScore.value;
+        TextWriter old = Console.Out;
+        var w = new StringWriter();
+        Console.SetOut(w);
+        PlayGamesPlatform.Instance.ShowLeaderboardUI(board);
+        Console.SetOut(old);
+        return long.Parse(w.ToString().Split("best ")[1]);
     }
 
     /// <summary>A score already on the board before the game reads it.</summary>

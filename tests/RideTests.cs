@@ -323,7 +323,7 @@ public class RideTests
     {
         Play.Start(1080, 1920, "HighScore " + local);
         Play.OnBoard("YOUR_LEADERBOARD_ID", board);
-        Play.Run("frames 1", "tap Home.Play", "frames 5");
+        Play.Run("frames 1", "tap Home.Play", "frames 6");
         BikeMove bm = Program.Find<BikeMove>();
         bm.Score = score;
         Play.Run("hit Walking", "seconds 3");

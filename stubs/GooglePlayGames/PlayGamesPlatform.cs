@@ -1,6 +1,8 @@
 // Stand-in for the Play Games plugin's sign-in and leaderboards. No server: the local user signs in
-// when asked, and each leaderboard keeps the best score reported to it while signed in.
+// when asked, each leaderboard keeps the best score reported to it while signed in, and scores load
+// by the next frame, as an answer over the network would.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using GooglePlayGames.BasicApi;
 using UnityEngine;
@@ -62,9 +64,12 @@ namespace GooglePlayGames
             public IScore localUserScore { get; private set; }
             public void SetUserFilter(string[] userIDs) { }
 
-            /// <summary>Fills localUserScore with the best score reported under this id; true when signed in.</summary>
-            public void LoadScores(Action<bool> callback)
+            /// <summary>On the next frame: fills localUserScore with the best score reported under this id; true when signed in.</summary>
+            public void LoadScores(Action<bool> callback) => Host.StartCoroutine(Answer(callback));
+
+            IEnumerator Answer(Action<bool> callback)
             {
+                yield return null;
                 if (platform.user.authenticated)
                     localUserScore = new PlayGamesScore(platform.Best(id));
                 callback(platform.user.authenticated);

@@ -262,7 +262,7 @@ namespace UnityEngine
     }
 
     /// <summary>A real HTTP GET; error is null on a 2xx answer, else the failure.</summary>
-    public class WWW
+    public class WWW : IDisposable
     {
         readonly UnityWebRequest request;
 
@@ -275,6 +275,7 @@ namespace UnityEngine
         /// <summary>The player loop lets the answer come within the frame, so game time doesn't outrun it.</summary>
         internal void Wait() => request.Wait();
         public string error => request.error;
+        public void Dispose() => request.Dispose();
     }
 
     /// <summary>In memory; DeleteAll resets it.</summary>

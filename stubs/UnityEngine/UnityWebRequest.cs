@@ -7,9 +7,10 @@ using System.Threading.Tasks;
 
 namespace UnityEngine.Networking
 {
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         readonly string url;
+        HttpClient client;
         Task<HttpResponseMessage> response;
 
         UnityWebRequest(string url) { this.url = url; }
@@ -22,8 +23,12 @@ namespace UnityEngine.Networking
             var handler = new HttpClientHandler { UseProxy = !string.IsNullOrEmpty(proxy) };
             if (handler.UseProxy)
                 handler.Proxy = new WebProxy(proxy);
-            response = new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(10) }.GetAsync(url);
+            client = new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(10) };
+            response = client.GetAsync(url);
         }
+
+        /// <summary>Releases the connection.</summary>
+        public void Dispose() => client.Dispose();
 
         public bool isDone => response.IsCompleted;
 
