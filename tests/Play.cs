@@ -31,19 +31,19 @@ static class Play
     }
 
     /// <summary>What the commands printed to standard output.</summary>
-    public static string Out(params string[] commands) => Capture(false, commands);
+    public static string Out(params string[] commands) => Capture(false, () => Run(commands));
 
     /// <summary>What the commands logged to standard error.</summary>
-    public static string Log(params string[] commands) => Capture(true, commands);
+    public static string Log(params string[] commands) => Capture(true, () => Run(commands));
 
-    static string Capture(bool log, string[] commands)
+    static string Capture(bool log, Action act)
     {
         TextWriter old = log ? Console.Error : Console.Out;
         var w = new StringWriter();
         if (log) Console.SetError(w); else Console.SetOut(w);
         try
         {
-            Run(commands);
+            act();
         }
         finally
         {
@@ -78,12 +78,8 @@ static class Play
 
     public static long Best(string board)
     {
-        TextWriter old = Console.Out;
-        var w = new StringWriter();
-        Console.SetOut(w);
-        PlayGamesPlatform.Instance.ShowLeaderboardUI(board);
-        Console.SetOut(old);
-        return long.Parse(w.ToString().Split("best ")[1]);
+        string shown = Capture(false, () => PlayGamesPlatform.Instance.ShowLeaderboardUI(board));
+        return long.Parse(shown.Split("best ")[1]);
     }
 
     /// <summary>A score already on the board before the game reads it.</summary>
