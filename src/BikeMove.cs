@@ -6,7 +6,7 @@ using System;
 
 public class BikeMove : MonoBehaviour
 {
-	public static BikeMove Instant { get; set; }
+	public static BikeMove Instance { get; set; }
 	public GameObject BottomCollider;
 	public Texture2D fullProgressBar;
 	public Text Loading;
@@ -150,8 +150,8 @@ public class BikeMove : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
-		// Instant is a plain static reference. The most recent BikeMove to run Start wins.
-		Instant = this;
+		// Instance is a plain static reference. The most recent BikeMove to run Start wins.
+		Instance = this;
 		// The GameOverPanel hierarchy must keep its score label at child 5 and its high-score
 		// label at child 7, each with the Text component on its first child. Reordering the panel
 		// breaks these lookups.

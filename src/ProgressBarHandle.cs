@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using static RoadMove;
 
 public class ProgressBarHandle : MonoBehaviour
 {
@@ -26,7 +25,7 @@ public class ProgressBarHandle : MonoBehaviour
     public void SetProgresbar()
     {
         print("BoostFlag..." + BoostFlag );
-        switch(RoadMove.Instant.BikeBodyIndex)
+        switch(RoadMove.Instance.BikeBodyIndex)
         {
             case 0:
                 switch (BoostFlag)

@@ -7,7 +7,7 @@ using GooglePlayGames;
 
 public class RoadMove : MonoBehaviour
 {
-    public static RoadMove Instant { get; set; }
+    public static RoadMove Instance { get; set; }
     private static int y123 = 0;
     /// <summary>
     /// Seconds of held throttle before the looping acceleration clip takes over. It resets to 33 on
@@ -134,7 +134,7 @@ public class RoadMove : MonoBehaviour
         // canvas, while 1920×1080 gives 1.78, which selects the iPhone canvas.
         Screen_a = (float)Screen.height / (float)Screen.width;
         print("WIdth .." + Screen_a);
-        Instant = this;
+        Instance = this;
 
 
         // Both branches read the same child indices from their canvas, so the two canvases must
