@@ -69,15 +69,15 @@ public class Home : MonoBehaviour
     private Vector3 endPos;
     public Text Loading;
 
-    float a;
+    float screenRatio;
     public void Awake()
     {
 
         // Height over width, so the check does not depend on resolution: 1536x2048 gives 1.33 and
         // picks the tablet canvas, 1080x1920 gives 1.78 and picks the phone one.
-        a =(float) Screen.height/(float)Screen.width;
-        print("WIdth .." +a);
-        if (a <= 1.4f)
+        screenRatio =(float) Screen.height/Screen.width;
+        print("WIdth .." +screenRatio);
+        if (screenRatio <= 1.4f)
         {
            
             IphoneCanvas.gameObject.SetActive(false);

@@ -125,15 +125,15 @@ public class RoadMove : MonoBehaviour
     public GameObject[] CityCompo;
     public GameObject[] RiverCompo;
     public GameObject[] LandCompo;
-    float Screen_a;
+    float screenRatio;
     bool flag;
 
     void Awake()
     {
         // Height divided by width. For example, 2048×1536 gives 1.33, which selects the iPad
         // canvas, while 1920×1080 gives 1.78, which selects the iPhone canvas.
-        Screen_a = (float)Screen.height / (float)Screen.width;
-        print("WIdth .." + Screen_a);
+        screenRatio = (float)Screen.height / Screen.width;
+        print("WIdth .." + screenRatio);
         Instance = this;
 
 
@@ -141,7 +141,7 @@ public class RoadMove : MonoBehaviour
         // keep identical child order. Reordering children in either one breaks these lookups.
         // These assignments also overwrite inspector values and BM's panel and text fields, so
         // anything reading them must run after Awake.
-        if (Screen_a <= 1.4f)
+        if (screenRatio <= 1.4f)
         {
             IphoneCanvas.gameObject.SetActive(false);
             IpadCanvas.gameObject.SetActive(true);
