@@ -104,9 +104,9 @@ public class RoadMove : MonoBehaviour
     public bool touchScreen2;
     bool touchScreen;
     public float car0_Pos = 300f;
-    private float a = 200, b = 1600, a0 = 100;
+    private float carPosMin = 200, carPosMax = 1600, car0PosMin = 100;
     public float a1 = 200, b1 = 300;
-    private float b0 = 200;
+    private float car0PosMax = 200;
     public string[] AllScene;
     public GameObject HomePanel, PausePanel;
     public Vector3[] carTransfer;
@@ -126,7 +126,7 @@ public class RoadMove : MonoBehaviour
     public GameObject[] RiverCompo;
     public GameObject[] LandCompo;
     float screenRatio;
-    bool flag;
+    bool cameraBtnPressed;
 
     void Awake()
     {
@@ -619,8 +619,8 @@ public class RoadMove : MonoBehaviour
             BottomColliderObject.transform.position = new Vector3(BottomColliderObject.transform.position.x, BottomColliderObject.transform.position.y, newPos.z);
             // Both positions are re-rolled every frame: carPos between 200 and 1600, car0_Pos
             // between 100 and 200.
-            carPos = UnityEngine.Random.Range(a, b);
-            car0_Pos = UnityEngine.Random.Range(a0, b0);
+            carPos = UnityEngine.Random.Range(carPosMin, carPosMax);
+            car0_Pos = UnityEngine.Random.Range(car0PosMin, car0PosMax);
             SpeedText.text = RoadSpeed.ToString();
             showSpeed(RoadSpeed, 0, 280);
         }
@@ -651,9 +651,9 @@ public class RoadMove : MonoBehaviour
         }
         else if (Input.GetMouseButton(0))
         {
-            // While flag is set by cam(), a held press returns at once. Speed, score and sound are
-            // left untouched, and the release branch does not run that frame either.
-            if (flag == true)
+            // While cam() has set cameraBtnPressed, a held press returns at once. Speed, score and
+            // sound are left untouched, and the release branch does not run that frame either.
+            if (cameraBtnPressed == true)
                 return;
 
                 TimerCar = 10.0f;
@@ -956,9 +956,9 @@ public class RoadMove : MonoBehaviour
     /// <summary>
     /// Sets the flag that makes TouchScreen skip held input.
     /// </summary>
-    public void cam(bool temp)
+    public void cam(bool pressed)
     {
-        flag = temp;
+        cameraBtnPressed = pressed;
     }
 
 
