@@ -61,7 +61,7 @@ public class BikeMove : MonoBehaviour
 	bool carMove;
 	public float sl = 1;
 	private GameObject spareObject;
-	AsyncOperation asnc;
+	AsyncOperation async;
 	public Renderer[] Left_side_light;
 	public Renderer[] Right_side_light;
 	public Material lighting;
@@ -2424,11 +2424,11 @@ public class BikeMove : MonoBehaviour
 	void OnGUI()
 	{
 		Loading.GetComponent<RectTransform>().position = new Vector3(Screen.width / 2, 140, 0); //Bottom
-		if (asnc != null)// if instantiate async
+		if (async != null)// if instantiate async
 		{
 			// The bar width is the screen width times load progress. Example: 1080 × 0.5 gives 540
 			// pixels, drawn 100 pixels above the bottom edge and 30 pixels tall.
-			GUI.DrawTexture(new Rect(0, Screen.height - 100, Screen.width * asnc.progress, 30), fullProgressBar);//generate dynamic loadingbar in progress
+			GUI.DrawTexture(new Rect(0, Screen.height - 100, Screen.width * async.progress, 30), fullProgressBar);//generate dynamic loadingbar in progress
 		}
 	}
 
@@ -2438,12 +2438,12 @@ public class BikeMove : MonoBehaviour
 	/// </summary>
 	IEnumerator SceneloadMain()
 	{
-		asnc = Application.LoadLevelAsync(1);
-		yield return asnc;
+		async = Application.LoadLevelAsync(1);
+		yield return async;
 	}
 	IEnumerator SceneloadRetry()
 	{
-		asnc = Application.LoadLevelAsync(2);
-		yield return asnc;
+		async = Application.LoadLevelAsync(2);
+		yield return async;
 	}
 }

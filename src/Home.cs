@@ -305,9 +305,9 @@ public class Home : MonoBehaviour
         StartCoroutine(LoadALevel(2));  // load the gameplay level
     }
 
-    IEnumerator LoadALevel(int levelName)
+    IEnumerator LoadALevel(int levelIndex)
     {
-        async = Application.LoadLevelAsync(levelName);
+        async = Application.LoadLevelAsync(levelIndex);
         yield return async;
     }
 

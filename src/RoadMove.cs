@@ -201,14 +201,14 @@ public class RoadMove : MonoBehaviour
     void Start()
     {
         currentMoreAppIndex = PlayerPrefs.GetInt("index", 0);
-        string[] leaderboardIds = { Social.localUser.id };
+        string[] userIds = { Social.localUser.id };
         lb.id = "YOUR_LEADERBOARD_ID";
-        lb.SetUserFilter(leaderboardIds);
+        lb.SetUserFilter(userIds);
         // LoadScores answers asynchronously. highscore_from_leader stays 0 until the callback
         // succeeds, and also if it fails.
-        lb.LoadScores(RWResult =>
+        lb.LoadScores(success =>
         {
-            if (RWResult)
+            if (success)
             {
                 // The local user's score is stored in lb.localUserScore.
                 highscore_from_leader = (int)lb.localUserScore.value;
