@@ -422,13 +422,11 @@ public class BikeMove : MonoBehaviour
 
 			if (crash == false)
 			{
-				Vector3 pos;
-				pos = new Vector3();
 				// The forward step scales with RoadSpeed and the fixed timestep, while the
 				// sideways step is the raw tilt and is not time-scaled. Example: RoadSpeed 100
 				// with fixedDeltaTime 0.02 moves 1.4 units forward per step. Tilt 0.4 moves 0.2
 				// units sideways per step.
-				pos = new Vector3(Input.acceleration.x * 0.5f, 0, RM.RoadSpeed * Time.fixedDeltaTime * 0.7f);
+				Vector3 pos = new Vector3(Input.acceleration.x * 0.5f, 0, RM.RoadSpeed * Time.fixedDeltaTime * 0.7f);
 				// MovePosition is used instead of assigning the transform so the rigidbody still
 				// interpolates and collides during the move.
 				GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + pos);
@@ -472,7 +470,7 @@ public class BikeMove : MonoBehaviour
 	IEnumerator Car1Movement()
 	{
 		yield return new WaitForSeconds(60);
-		while (true == true)
+		while (true)
 		{
 
 			CarmoveMentF = false;
@@ -568,7 +566,7 @@ public class BikeMove : MonoBehaviour
 								}
 							}
 
-							Vector3 currentPosition = new Vector3(RM.car1.transform.position.x, RM.car1.transform.position.y, RM.car1.transform.position.z);
+							Vector3 currentPosition = RM.car1.transform.position;
 							Vector3 newPosition = new Vector3(c1, RM.car1.transform.position.y, RM.car1.transform.position.z);
 							// The car slides sideways at 5 units per second, without overshooting
 							// the target. Example: at 60 fps it moves about 0.083 units per frame,
@@ -603,7 +601,7 @@ public class BikeMove : MonoBehaviour
 	IEnumerator Car2Movement()
 	{
 		yield return new WaitForSeconds(60);
-		while (true == true)
+		while (true)
 		{
 			CarmoveMentF = false;
 			yield return new WaitForEndOfFrame();
@@ -670,7 +668,7 @@ public class BikeMove : MonoBehaviour
 								}
 							}
 
-							Vector3 currentPosition = new Vector3(RM.car2.transform.position.x, RM.car2.transform.position.y, RM.car2.transform.position.z);
+							Vector3 currentPosition = RM.car2.transform.position;
 							Vector3 newPosition = new Vector3(c2, RM.car2.transform.position.y, RM.car2.transform.position.z);
 							RM.car2.transform.position = Vector3.MoveTowards(currentPosition, newPosition, 5 * Time.deltaTime);
 							continue;
@@ -697,7 +695,7 @@ public class BikeMove : MonoBehaviour
 	IEnumerator Car3Movement()
 	{
 		yield return new WaitForSeconds(60);
-		while (true == true)
+		while (true)
 		{
 			CarmoveMentF = false;
 			yield return new WaitForEndOfFrame();
@@ -765,7 +763,7 @@ public class BikeMove : MonoBehaviour
 								}
 							}
 
-							Vector3 currentPosition = new Vector3(RM.car3.transform.position.x, RM.car3.transform.position.y, RM.car3.transform.position.z);
+							Vector3 currentPosition = RM.car3.transform.position;
 							Vector3 newPosition = new Vector3(c3, RM.car3.transform.position.y, RM.car3.transform.position.z);
 							RM.car3.transform.position = Vector3.MoveTowards(currentPosition, newPosition, 5 * Time.deltaTime);
 							continue;
@@ -792,7 +790,7 @@ public class BikeMove : MonoBehaviour
 	IEnumerator Car4Movement()
 	{
 		yield return new WaitForSeconds(60);
-		while (true == true)
+		while (true)
 		{
 			CarmoveMentF = false;
 			yield return new WaitForEndOfFrame();
@@ -860,7 +858,7 @@ public class BikeMove : MonoBehaviour
 								}
 							}
 
-							Vector3 currentPosition = new Vector3(RM.car4.transform.position.x, RM.car4.transform.position.y, RM.car4.transform.position.z);
+							Vector3 currentPosition = RM.car4.transform.position;
 							Vector3 newPosition = new Vector3(c4, RM.car4.transform.position.y, RM.car4.transform.position.z);
 							RM.car4.transform.position = Vector3.MoveTowards(currentPosition, newPosition, 5 * Time.deltaTime);
 							continue;
@@ -887,7 +885,7 @@ public class BikeMove : MonoBehaviour
 	IEnumerator Car5Movement()
 	{
 		yield return new WaitForSeconds(60);
-		while (true == true)
+		while (true)
 		{
 			CarmoveMentF = false;
 			yield return new WaitForEndOfFrame();
@@ -955,7 +953,7 @@ public class BikeMove : MonoBehaviour
 								}
 							}
 
-							Vector3 currentPosition = new Vector3(RM.car5.transform.position.x, RM.car5.transform.position.y, RM.car5.transform.position.z);
+							Vector3 currentPosition = RM.car5.transform.position;
 							Vector3 newPosition = new Vector3(c5, RM.car5.transform.position.y, RM.car5.transform.position.z);
 							RM.car5.transform.position = Vector3.MoveTowards(currentPosition, newPosition, 5 * Time.deltaTime);
 							continue;
@@ -981,7 +979,7 @@ public class BikeMove : MonoBehaviour
 	IEnumerator Car6Movement()
 	{
 		yield return new WaitForSeconds(60);
-		while (true == true)
+		while (true)
 		{
 			CarmoveMentF = false;
 			yield return new WaitForEndOfFrame();
@@ -1049,7 +1047,7 @@ public class BikeMove : MonoBehaviour
 								}
 							}
 
-							Vector3 currentPosition = new Vector3(RM.car6.transform.position.x, RM.car6.transform.position.y, RM.car6.transform.position.z);
+							Vector3 currentPosition = RM.car6.transform.position;
 							Vector3 newPosition = new Vector3(c6, RM.car6.transform.position.y, RM.car6.transform.position.z);
 							RM.car6.transform.position = Vector3.MoveTowards(currentPosition, newPosition, 5 * Time.deltaTime);
 							continue;
@@ -1075,7 +1073,7 @@ public class BikeMove : MonoBehaviour
 	IEnumerator Car7Movement()
 	{
 		yield return new WaitForSeconds(60);
-		while (true == true)
+		while (true)
 		{
 			CarmoveMentF = false;
 			yield return new WaitForEndOfFrame();
@@ -1143,7 +1141,7 @@ public class BikeMove : MonoBehaviour
 								}
 							}
 
-							Vector3 currentPosition = new Vector3(RM.car7.transform.position.x, RM.car7.transform.position.y, RM.car7.transform.position.z);
+							Vector3 currentPosition = RM.car7.transform.position;
 							Vector3 newPosition = new Vector3(c7, RM.car7.transform.position.y, RM.car7.transform.position.z);
 							RM.car7.transform.position = Vector3.MoveTowards(currentPosition, newPosition, 5 * Time.deltaTime);
 							continue;
@@ -1169,7 +1167,7 @@ public class BikeMove : MonoBehaviour
 	IEnumerator Car8Movement()
 	{
 		yield return new WaitForSeconds(60);
-		while (true == true)
+		while (true)
 		{
 			CarmoveMentF = false;
 			yield return new WaitForEndOfFrame();
@@ -1236,7 +1234,7 @@ public class BikeMove : MonoBehaviour
 									halo2.enabled = false;
 								}
 							}
-							Vector3 currentPosition = new Vector3(RM.car8.transform.position.x, RM.car8.transform.position.y, RM.car8.transform.position.z);
+							Vector3 currentPosition = RM.car8.transform.position;
 							Vector3 newPosition = new Vector3(c8, RM.car8.transform.position.y, RM.car8.transform.position.z);
 							RM.car8.transform.position = Vector3.MoveTowards(currentPosition, newPosition, 5 * Time.deltaTime);
 							continue;
@@ -1263,7 +1261,7 @@ public class BikeMove : MonoBehaviour
 	IEnumerator Car9Movement()
 	{
 		yield return new WaitForSeconds(60);
-		while (true == true)
+		while (true)
 		{
 			CarmoveMentF = false;
 			yield return new WaitForEndOfFrame();
@@ -1330,7 +1328,7 @@ public class BikeMove : MonoBehaviour
 									halo2.enabled = false;
 								}
 							}
-							Vector3 currentPosition = new Vector3(RM.car9.transform.position.x, RM.car9.transform.position.y, RM.car9.transform.position.z);
+							Vector3 currentPosition = RM.car9.transform.position;
 							Vector3 newPosition = new Vector3(c9, RM.car9.transform.position.y, RM.car9.transform.position.z);
 							RM.car9.transform.position = Vector3.MoveTowards(currentPosition, newPosition, 5 * Time.deltaTime);
 							continue;
@@ -1356,7 +1354,7 @@ public class BikeMove : MonoBehaviour
 	IEnumerator Car10Movement()
 	{
 		yield return new WaitForSeconds(60);
-		while (true == true)
+		while (true)
 		{
 			CarmoveMentF = false;
 			yield return new WaitForEndOfFrame();
@@ -1423,7 +1421,7 @@ public class BikeMove : MonoBehaviour
 									halo2.enabled = false;
 								}
 							}
-							Vector3 currentPosition = new Vector3(RM.car10.transform.position.x, RM.car10.transform.position.y, RM.car10.transform.position.z);
+							Vector3 currentPosition = RM.car10.transform.position;
 							Vector3 newPosition = new Vector3(c10, RM.car10.transform.position.y, RM.car10.transform.position.z);
 							RM.car10.transform.position = Vector3.MoveTowards(currentPosition, newPosition, 5 * Time.deltaTime);
 							continue;
@@ -1452,7 +1450,7 @@ public class BikeMove : MonoBehaviour
 	IEnumerator CarMovement()
 	{
 		yield return new WaitForSeconds(60);
-		while (true == true)
+		while (true)
 		{
 			CarmoveMentF = false;
 			// A wait this short resumes on the next frame, so each pass processes all ten cars
@@ -1484,7 +1482,7 @@ public class BikeMove : MonoBehaviour
 				}
 				else
 				{
-					Vector3 currentPosition = new Vector3(RM.car1.transform.position.x, RM.car1.transform.position.y, RM.car1.transform.position.z);
+					Vector3 currentPosition = RM.car1.transform.position;
 					Vector3 newPosition = new Vector3(RM.car1.transform.position.x, RM.car1.transform.position.y, RM.car1.transform.position.z - 10);
 					// Random.Range(-50, 50) yields integers from -50 to 49. A negative
 					// maxDistanceDelta makes MoveTowards move away from the target, so a far car
@@ -1537,7 +1535,7 @@ public class BikeMove : MonoBehaviour
 
 				// This runs on every near-and-overlapping frame, including the frame that just
 				// captured c1. In that case it is a no-op.
-				Vector3 currentPosition = new Vector3(RM.car1.transform.position.x, RM.car1.transform.position.y, RM.car1.transform.position.z);
+				Vector3 currentPosition = RM.car1.transform.position;
 				Vector3 newPosition = new Vector3(c1, RM.car1.transform.position.y, RM.car1.transform.position.z);
 				RM.car1.transform.position = Vector3.MoveTowards(currentPosition, newPosition, 5 * Time.deltaTime);
 			}
@@ -1565,7 +1563,7 @@ public class BikeMove : MonoBehaviour
 				}
 				else
 				{
-					Vector3 currentPosition = new Vector3(RM.car2.transform.position.x, RM.car2.transform.position.y, RM.car2.transform.position.z);
+					Vector3 currentPosition = RM.car2.transform.position;
 					Vector3 newPosition = new Vector3(RM.car2.transform.position.x, RM.car2.transform.position.y, RM.car2.transform.position.z - 10);
 					RM.car2.transform.position = Vector3.MoveTowards(currentPosition, newPosition, UnityEngine.Random.Range(-50, 50) * Time.deltaTime);
 				}
@@ -1610,7 +1608,7 @@ public class BikeMove : MonoBehaviour
 					halo2.enabled = false;
 				}
 
-				Vector3 currentPosition = new Vector3(RM.car2.transform.position.x, RM.car2.transform.position.y, RM.car2.transform.position.z);
+				Vector3 currentPosition = RM.car2.transform.position;
 				Vector3 newPosition = new Vector3(c2, RM.car2.transform.position.y, RM.car2.transform.position.z);
 				RM.car2.transform.position = Vector3.MoveTowards(currentPosition, newPosition, 5 * Time.deltaTime);
 			}
@@ -1637,7 +1635,7 @@ public class BikeMove : MonoBehaviour
 				}
 				else
 				{
-					Vector3 currentPosition = new Vector3(RM.car3.transform.position.x, RM.car3.transform.position.y, RM.car3.transform.position.z);
+					Vector3 currentPosition = RM.car3.transform.position;
 					Vector3 newPosition = new Vector3(RM.car3.transform.position.x, RM.car3.transform.position.y, RM.car3.transform.position.z - 10);
 					RM.car3.transform.position = Vector3.MoveTowards(currentPosition, newPosition, UnityEngine.Random.Range(-50, 50) * Time.deltaTime);
 				}
@@ -1683,7 +1681,7 @@ public class BikeMove : MonoBehaviour
 					halo2.enabled = false;
 				}
 
-				Vector3 currentPosition = new Vector3(RM.car3.transform.position.x, RM.car3.transform.position.y, RM.car3.transform.position.z);
+				Vector3 currentPosition = RM.car3.transform.position;
 				Vector3 newPosition = new Vector3(c3, RM.car3.transform.position.y, RM.car3.transform.position.z);
 				RM.car3.transform.position = Vector3.MoveTowards(currentPosition, newPosition, 5 * Time.deltaTime);
 			}
@@ -1710,7 +1708,7 @@ public class BikeMove : MonoBehaviour
 				}
 				else
 				{
-					Vector3 currentPosition = new Vector3(RM.car4.transform.position.x, RM.car4.transform.position.y, RM.car4.transform.position.z);
+					Vector3 currentPosition = RM.car4.transform.position;
 					Vector3 newPosition = new Vector3(RM.car4.transform.position.x, RM.car4.transform.position.y, RM.car4.transform.position.z - 10);
 					RM.car4.transform.position = Vector3.MoveTowards(currentPosition, newPosition, UnityEngine.Random.Range(-50, 50) * Time.deltaTime);
 				}
@@ -1756,7 +1754,7 @@ public class BikeMove : MonoBehaviour
 					halo2.enabled = false;
 				}
 
-				Vector3 currentPosition = new Vector3(RM.car4.transform.position.x, RM.car4.transform.position.y, RM.car4.transform.position.z);
+				Vector3 currentPosition = RM.car4.transform.position;
 				Vector3 newPosition = new Vector3(c4, RM.car4.transform.position.y, RM.car4.transform.position.z);
 				RM.car4.transform.position = Vector3.MoveTowards(currentPosition, newPosition, 5 * Time.deltaTime);
 			}
@@ -1783,7 +1781,7 @@ public class BikeMove : MonoBehaviour
 				}
 				else
 				{
-					Vector3 currentPosition = new Vector3(RM.car5.transform.position.x, RM.car5.transform.position.y, RM.car5.transform.position.z);
+					Vector3 currentPosition = RM.car5.transform.position;
 					Vector3 newPosition = new Vector3(RM.car5.transform.position.x, RM.car5.transform.position.y, RM.car5.transform.position.z - 10);
 					RM.car5.transform.position = Vector3.MoveTowards(currentPosition, newPosition, UnityEngine.Random.Range(-50, 50) * Time.deltaTime);
 				}
@@ -1828,7 +1826,7 @@ public class BikeMove : MonoBehaviour
 					halo2.enabled = false;
 				}
 
-				Vector3 currentPosition = new Vector3(RM.car5.transform.position.x, RM.car5.transform.position.y, RM.car5.transform.position.z);
+				Vector3 currentPosition = RM.car5.transform.position;
 				Vector3 newPosition = new Vector3(c5, RM.car5.transform.position.y, RM.car5.transform.position.z);
 				RM.car5.transform.position = Vector3.MoveTowards(currentPosition, newPosition, 5 * Time.deltaTime);
 			}
@@ -1855,7 +1853,7 @@ public class BikeMove : MonoBehaviour
 				}
 				else
 				{
-					Vector3 currentPosition = new Vector3(RM.car6.transform.position.x, RM.car6.transform.position.y, RM.car6.transform.position.z);
+					Vector3 currentPosition = RM.car6.transform.position;
 					Vector3 newPosition = new Vector3(RM.car6.transform.position.x, RM.car6.transform.position.y, RM.car6.transform.position.z - 10);
 					RM.car6.transform.position = Vector3.MoveTowards(currentPosition, newPosition, UnityEngine.Random.Range(-50, 50) * Time.deltaTime);
 				}
@@ -1900,7 +1898,7 @@ public class BikeMove : MonoBehaviour
 					halo2.enabled = false;
 				}
 
-				Vector3 currentPosition = new Vector3(RM.car6.transform.position.x, RM.car6.transform.position.y, RM.car6.transform.position.z);
+				Vector3 currentPosition = RM.car6.transform.position;
 				Vector3 newPosition = new Vector3(c6, RM.car6.transform.position.y, RM.car6.transform.position.z);
 				RM.car6.transform.position = Vector3.MoveTowards(currentPosition, newPosition, 5 * Time.deltaTime);
 			}
@@ -1927,7 +1925,7 @@ public class BikeMove : MonoBehaviour
 				}
 				else
 				{
-					Vector3 currentPosition = new Vector3(RM.car7.transform.position.x, RM.car7.transform.position.y, RM.car7.transform.position.z);
+					Vector3 currentPosition = RM.car7.transform.position;
 					Vector3 newPosition = new Vector3(RM.car7.transform.position.x, RM.car7.transform.position.y, RM.car7.transform.position.z - 10);
 					RM.car7.transform.position = Vector3.MoveTowards(currentPosition, newPosition, UnityEngine.Random.Range(-50, 50) * Time.deltaTime);
 				}
@@ -1972,7 +1970,7 @@ public class BikeMove : MonoBehaviour
 					halo2.enabled = false;
 				}
 
-				Vector3 currentPosition = new Vector3(RM.car7.transform.position.x, RM.car7.transform.position.y, RM.car7.transform.position.z);
+				Vector3 currentPosition = RM.car7.transform.position;
 				Vector3 newPosition = new Vector3(c7, RM.car7.transform.position.y, RM.car7.transform.position.z);
 				RM.car7.transform.position = Vector3.MoveTowards(currentPosition, newPosition, 5 * Time.deltaTime);
 			}
@@ -1999,7 +1997,7 @@ public class BikeMove : MonoBehaviour
 				}
 				else
 				{
-					Vector3 currentPosition = new Vector3(RM.car8.transform.position.x, RM.car8.transform.position.y, RM.car8.transform.position.z);
+					Vector3 currentPosition = RM.car8.transform.position;
 					Vector3 newPosition = new Vector3(RM.car8.transform.position.x, RM.car8.transform.position.y, RM.car8.transform.position.z - 10);
 					RM.car8.transform.position = Vector3.MoveTowards(currentPosition, newPosition, UnityEngine.Random.Range(-50, 50) * Time.deltaTime);
 				}
@@ -2043,7 +2041,7 @@ public class BikeMove : MonoBehaviour
 					Behaviour halo2 = (Behaviour)Left_side_light[7].GetComponent("Halo");
 					halo2.enabled = false;
 				}
-				Vector3 currentPosition = new Vector3(RM.car8.transform.position.x, RM.car8.transform.position.y, RM.car8.transform.position.z);
+				Vector3 currentPosition = RM.car8.transform.position;
 				Vector3 newPosition = new Vector3(c8, RM.car8.transform.position.y, RM.car8.transform.position.z);
 				RM.car8.transform.position = Vector3.MoveTowards(currentPosition, newPosition, 5 * Time.deltaTime);
 			}
@@ -2070,7 +2068,7 @@ public class BikeMove : MonoBehaviour
 				}
 				else
 				{
-					Vector3 currentPosition = new Vector3(RM.car9.transform.position.x, RM.car9.transform.position.y, RM.car9.transform.position.z);
+					Vector3 currentPosition = RM.car9.transform.position;
 					Vector3 newPosition = new Vector3(RM.car9.transform.position.x, RM.car9.transform.position.y, RM.car9.transform.position.z - 10);
 					RM.car9.transform.position = Vector3.MoveTowards(currentPosition, newPosition, UnityEngine.Random.Range(-50, 50) * Time.deltaTime);
 				}
@@ -2114,7 +2112,7 @@ public class BikeMove : MonoBehaviour
 					Behaviour halo2 = (Behaviour)Left_side_light[8].GetComponent("Halo");
 					halo2.enabled = false;
 				}
-				Vector3 currentPosition = new Vector3(RM.car9.transform.position.x, RM.car9.transform.position.y, RM.car9.transform.position.z);
+				Vector3 currentPosition = RM.car9.transform.position;
 				Vector3 newPosition = new Vector3(c9, RM.car9.transform.position.y, RM.car9.transform.position.z);
 				RM.car9.transform.position = Vector3.MoveTowards(currentPosition, newPosition, 5 * Time.deltaTime);
 			}
@@ -2141,7 +2139,7 @@ public class BikeMove : MonoBehaviour
 				}
 				else
 				{
-					Vector3 currentPosition = new Vector3(RM.car10.transform.position.x, RM.car10.transform.position.y, RM.car10.transform.position.z);
+					Vector3 currentPosition = RM.car10.transform.position;
 					Vector3 newPosition = new Vector3(RM.car10.transform.position.x, RM.car10.transform.position.y, RM.car10.transform.position.z - 10);
 					RM.car10.transform.position = Vector3.MoveTowards(currentPosition, newPosition, UnityEngine.Random.Range(-50, 50) * Time.deltaTime);
 				}
@@ -2185,7 +2183,7 @@ public class BikeMove : MonoBehaviour
 					Behaviour halo2 = (Behaviour)Left_side_light[9].GetComponent("Halo");
 					halo2.enabled = false;
 				}
-				Vector3 currentPosition = new Vector3(RM.car10.transform.position.x, RM.car10.transform.position.y, RM.car10.transform.position.z);
+				Vector3 currentPosition = RM.car10.transform.position;
 				Vector3 newPosition = new Vector3(c10, RM.car10.transform.position.y, RM.car10.transform.position.z);
 				RM.car10.transform.position = Vector3.MoveTowards(currentPosition, newPosition, 5 * Time.deltaTime);
 			}
@@ -2224,12 +2222,12 @@ public class BikeMove : MonoBehaviour
 	/// </summary>
 	IEnumerator waitForSide()
 	{
-		while (true == true)
+		while (true)
 		{
-			yield return new WaitForSeconds((float)UnityEngine.Random.Range(3, 6));
+			yield return new WaitForSeconds(UnityEngine.Random.Range(3, 6));
 			x = x_pos[UnityEngine.Random.Range(0, x_pos.Length)];
 			newCarPos = new Vector3(x, 0, 0);
-			movement = new Vector3(newCarPos.x, newCarPos.y, newCarPos.z);
+			movement = newCarPos;
 		}
 	}
 
@@ -2239,7 +2237,7 @@ public class BikeMove : MonoBehaviour
 	/// </summary>
 	IEnumerator BikeRoatateOff() // for smooth move bike
 	{
-		while (true == true)
+		while (true)
 		{   
 			yield return new WaitForSeconds(UnityEngine.Random.Range(3, 5));
 			if (rotateToggle == true)
