@@ -279,7 +279,7 @@ public class BikeMove : MonoBehaviour
 			{
 				// This starts a new coroutine every frame while crash is true. Each one only waits
 				// one second.
-				StartCoroutine(StopParticalEffect());
+				StartCoroutine(StopParticleEffect());
 				// RoadSpeed drops by 15 per frame, not per second, and is floored at 0. From 150
 				// at 60 fps, the road stops in 10 frames, about 0.17 s.
 				RM.RoadSpeed -= 15;
@@ -2211,7 +2211,7 @@ public class BikeMove : MonoBehaviour
 		Time.timeScale = 0;
 	}
 
-	IEnumerator StopParticalEffect()
+	IEnumerator StopParticleEffect()
 	{
 		yield return new WaitForSeconds(1);
 	}
@@ -2233,9 +2233,9 @@ public class BikeMove : MonoBehaviour
 
 
 	/// <summary>
-	/// BikeRoatateOff flips rotateToggle every 3 or 4 seconds; the int Random.Range excludes 5.
+	/// BikeRotateOff flips rotateToggle every 3 or 4 seconds; the int Random.Range excludes 5.
 	/// </summary>
-	IEnumerator BikeRoatateOff() // for smooth move bike
+	IEnumerator BikeRotateOff() // for smooth move bike
 	{
 		while (true)
 		{   

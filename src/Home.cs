@@ -161,7 +161,7 @@ public class Home : MonoBehaviour
 				allowtoquit = true;
 				QuitTExt.gameObject.SetActive (true);
 
-				StartCoroutine (WaitForQuiteApplication ());
+				StartCoroutine (WaitForQuitApplication ());
 			}
 		}
 	}
@@ -170,7 +170,7 @@ public class Home : MonoBehaviour
 	/// Disarms the quit flag after three seconds. WaitForSeconds uses scaled time, so this needs
 	/// timeScale above zero.
 	/// </summary>
-	IEnumerator WaitForQuiteApplication(){
+	IEnumerator WaitForQuitApplication(){
 		yield return new WaitForSeconds (3f);
 		QuitTExt.gameObject.SetActive (false);
 		allowtoquit = false;

@@ -312,16 +312,16 @@ public class RoadMove : MonoBehaviour
         // FindGameObjectsWithTag returns only active objects.
         AllStreetLight = GameObject.FindGameObjectsWithTag("StreetLight");
         StartCoroutine(SpeedHandle());
-        StartCoroutine(Car1Controlle());
-        StartCoroutine(Car2Controlle());
-        StartCoroutine(Car3Controlle());
-        StartCoroutine(Car4Controlle());
-        StartCoroutine(Car5Controlle());
-        StartCoroutine(Car6Controlle());
-        StartCoroutine(Car7Controlle());
-        StartCoroutine(Car8Controlle());
-        StartCoroutine(Car9Controlle());
-        StartCoroutine(Car10Controlle());
+        StartCoroutine(Car1Controller());
+        StartCoroutine(Car2Controller());
+        StartCoroutine(Car3Controller());
+        StartCoroutine(Car4Controller());
+        StartCoroutine(Car5Controller());
+        StartCoroutine(Car6Controller());
+        StartCoroutine(Car7Controller());
+        StartCoroutine(Car8Controller());
+        StartCoroutine(Car9Controller());
+        StartCoroutine(Car10Controller());
 
 
     }
@@ -332,7 +332,7 @@ public class RoadMove : MonoBehaviour
     /// overlap, and otherwise stands still. In every other case it moves at the shared CarSpeed.
     /// CarSpeed can drop to -25 after a crash, which sends the cars along +z.
     /// </summary>
-    IEnumerator Car1Controlle()
+    IEnumerator Car1Controller()
     {
 
         while (true)
@@ -358,7 +358,7 @@ public class RoadMove : MonoBehaviour
             }
         }
     }
-    IEnumerator Car2Controlle()
+    IEnumerator Car2Controller()
     {
         while (true)
         {
@@ -381,7 +381,7 @@ public class RoadMove : MonoBehaviour
             }
         }
     }
-    IEnumerator Car3Controlle()
+    IEnumerator Car3Controller()
     {
         while (true)
         {
@@ -404,7 +404,7 @@ public class RoadMove : MonoBehaviour
             }
         }
     }
-    IEnumerator Car4Controlle()
+    IEnumerator Car4Controller()
     {
         while (true)
         {
@@ -427,7 +427,7 @@ public class RoadMove : MonoBehaviour
             }
         }
     }
-    IEnumerator Car5Controlle()
+    IEnumerator Car5Controller()
     {
         while (true)
         {
@@ -451,7 +451,7 @@ public class RoadMove : MonoBehaviour
             }
         }
     }
-    IEnumerator Car6Controlle()
+    IEnumerator Car6Controller()
     {
         while (true)
         {
@@ -474,7 +474,7 @@ public class RoadMove : MonoBehaviour
             }
         }
     }
-    IEnumerator Car7Controlle()
+    IEnumerator Car7Controller()
     {
         while (true)
         {
@@ -497,7 +497,7 @@ public class RoadMove : MonoBehaviour
             }
         }
     }
-    IEnumerator Car8Controlle()
+    IEnumerator Car8Controller()
     {
         while (true)
         {
@@ -520,7 +520,7 @@ public class RoadMove : MonoBehaviour
             }
         }
     }
-    IEnumerator Car9Controlle()
+    IEnumerator Car9Controller()
     {
         while (true)
         {
@@ -542,7 +542,7 @@ public class RoadMove : MonoBehaviour
             }
         }
     }
-    IEnumerator Car10Controlle()
+    IEnumerator Car10Controller()
     {
         while (true)
         {
@@ -570,7 +570,7 @@ public class RoadMove : MonoBehaviour
     /// <summary>
     /// WaitForSeconds uses scaled time, so this window does not elapse while paused.
     /// </summary>
-    IEnumerator WaitForQuiteApplication()
+    IEnumerator WaitForQuitApplication()
     {
         yield return new WaitForSeconds(3);
         QuitTExt.gameObject.SetActive(false);
@@ -598,7 +598,7 @@ public class RoadMove : MonoBehaviour
                 {
                     allowtoquit = true;
                     QuitTExt.gameObject.SetActive(true);
-                    StartCoroutine(WaitForQuiteApplication());
+                    StartCoroutine(WaitForQuitApplication());
                 }
 
             }
