@@ -256,9 +256,9 @@ public class Home : MonoBehaviour
         }
         // The callback runs when the leaderboard answers, so the comparison inside it reads the
         // score just loaded.
-        lb.LoadScores(rs =>
+        lb.LoadScores(success =>
         {
-            if (rs) {
+            if (success) {
                 highscore_from_leader = (int)lb.localUserScore.value;
                 Debug.LogFormat("User score in leaderboard: {0}", highscore_from_leader);
             }
@@ -338,9 +338,9 @@ public class Home : MonoBehaviour
         //interstitial ad
          GoogleMobileAdsDemoScript.Instance.ShowInterstitial(0);
 
-        lb.LoadScores(rs =>
+        lb.LoadScores(success =>
         {
-            if (rs) {
+            if (success) {
                 highscore_from_leader = (int)lb.localUserScore.value;
                 Debug.LogFormat("User score in leaderboard: {0}", highscore_from_leader);
             }
